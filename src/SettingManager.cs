@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
 using LitJson;
 using UnityEngine.Networking;
 using System.Net.Sockets;
@@ -97,7 +95,7 @@ public class SettingManager : MonoBehaviour
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000);
-        InputText.GetComponent<Text>().text = ListProblem.GetComponent<StartTRP>().RymerText;
+        InputText.GetComponent<Text>().text = ListProblem.GetComponent<StartTRP>().ElriraText;
         
 
     }
