@@ -52,11 +52,11 @@ public class StartTRP : MonoBehaviour
 
     private void Start()
     {
+        ElriraText = "团队:peldalio\n算法:青禾\n主程:青禾\n美术UI:小川\n服务器:RendaNor";
         AuthorText.GetComponent<Text>().text = ElriraText;
         PlayerUIText.GetComponent<Text>().text = "LV:" + PlayerPrefs.GetInt("lv", 1);
         titleText.GetComponent<Text>().text = "关卡数:" + PlayerPrefs.GetInt("lvIndex", 1);
         MaxProblem = PlayerPrefs.GetInt("lvIndex", 1) + 9;
-        ElriraText = "团队:peldalio\n算法:青禾\n主程:青禾\n美术UI:小川\n服务器:RendaNor";
     }
 
     private void Update()
