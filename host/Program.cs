@@ -8,6 +8,8 @@ public static class Program
     public static void Main(string[] args)
     {
         Scene scene = new Scene();
+        // The leaderboard server: the first argument, or the stand-in on this machine.
+        scene.PostManager.ServerUrl = args.Length > 0 ? args[0] : "http://127.0.0.1:5080";
         bool quit = false;
         Application.quitting += () => quit = true;
         scene.Start();

@@ -18,6 +18,7 @@ public class PostManager : MonoBehaviour
     public GameObject TopBlackBg;
     public GameObject TopWin;
     public GameObject SetTopPost;
+    public string ServerUrl = "http://203.0.113.10";//排行榜服务器地址
     // Start is called before the first frame update
     void Start()
     {
@@ -32,7 +33,7 @@ public class PostManager : MonoBehaviour
     private IEnumerator GetPostTop()
     {
         // This request is never disposed, unlike the one in SetPostTop.
-        UnityWebRequest www = UnityWebRequest.Get("http://203.0.113.10/api/rank?key=YOUR_API_KEY");
+        UnityWebRequest www = UnityWebRequest.Get(ServerUrl + "/api/rank?key=YOUR_API_KEY");
         yield return www.SendWebRequest();
         if (www.isNetworkError || www.isHttpError)
         {
@@ -82,7 +83,7 @@ public class PostManager : MonoBehaviour
         form.AddField("name", InputText.GetComponent<Text>().text);
         // The score sent is the "lv" level, not the stage counter.
         form.AddField("score", PlayerPrefs.GetInt("lv", 1));
-        using (UnityWebRequest www = UnityWebRequest.Post("http://203.0.113.10/api/score", form))
+        using (UnityWebRequest www = UnityWebRequest.Post(ServerUrl + "/api/score", form))
         {
             yield return www.SendWebRequest();
             if (www.isNetworkError || www.isHttpError)
