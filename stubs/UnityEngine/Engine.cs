@@ -214,7 +214,6 @@ namespace UnityEngine
         public override string name
         {
             get { return gameObject.name; }
-            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>()
@@ -248,7 +247,8 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public enum Axis { Horizontal, Vertical }
+        // The scripts size only the height.
+        public enum Axis { Vertical }
 
         public Vector2 anchoredPosition;
         public Vector2 sizeDelta;
@@ -256,14 +256,7 @@ namespace UnityEngine
 
         public void SetSizeWithCurrentAnchors(Axis axis, float size)
         {
-            if (axis == Axis.Horizontal)
-            {
-                sizeDelta.x = size;
-            }
-            else
-            {
-                sizeDelta.y = size;
-            }
+            sizeDelta.y = size;
         }
     }
 
