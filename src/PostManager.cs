@@ -32,8 +32,8 @@ public class PostManager : MonoBehaviour
     }
     private IEnumerator GetPostTop()
     {
-        // This request is never disposed, unlike the one in SetPostTop.
-        UnityWebRequest www = UnityWebRequest.Get(ServerUrl + "/api/rank?key=YOUR_API_KEY");
+        // Disposed when the coroutine ends, like the one in SetPostTop.
+        using UnityWebRequest www = UnityWebRequest.Get(ServerUrl + "/api/rank?key=YOUR_API_KEY");
         yield return www.SendWebRequest();
         if (www.isNetworkError || www.isHttpError)
         {
@@ -140,8 +140,8 @@ public class PostManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Validates the nickname before sending: it must be non-empty and under 11 bytes in the
-    /// platform default encoding.
+    /// Validates the nickname before sending: it must be non-empty and under 11 bytes, counting an
+    /// ASCII character as one byte and any other as two, as a double-byte encoding such as GBK does.
     /// </summary>
     public void UpdateScore()
     {
@@ -150,7 +150,7 @@ public class PostManager : MonoBehaviour
             tishiText.GetComponent<Text>().color = Color.red;
             tishiText.GetComponent<Text>().text = "请输入名字后再进行提交";
         }
-        else if (System.Text.Encoding.Default.GetBytes(InputText.GetComponent<Text>().text).Length >= 11)
+        else if (System.Linq.Enumerable.Sum(InputText.GetComponent<Text>().text, c => c < 128 ? 1 : 2) >= 11)
         {
             tishiText.GetComponent<Text>().color = Color.red;
             tishiText.GetComponent<Text>().text = "名字不能大于五个字";
