@@ -152,9 +152,9 @@ namespace UnityEngine
         {
             foreach (Component component in components)
             {
-                if (component is T)
+                if (component is T match)
                 {
-                    return (T)(object)component;
+                    return match;
                 }
             }
             return default(T);
@@ -174,9 +174,9 @@ namespace UnityEngine
         {
             foreach (Component component in components)
             {
-                if (component is T)
+                if (component is T match)
                 {
-                    found.Add((T)(object)component);
+                    found.Add(match);
                 }
             }
             foreach (Transform child in transform.children)
