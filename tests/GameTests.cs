@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, through the scene that host/ builds and the lines a player types.
+/// One test for each thing a player does, through the scene that host/ builds and the lines a player types.
 /// </summary>
 public class GameTests
 {

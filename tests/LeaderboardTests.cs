@@ -5,7 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 15 and 16 against the stand-in leaderboard server, started here on a free loopback port.
+/// Listing the leaderboard and submitting a score, against the stand-in leaderboard server started
+/// here on a free loopback port.
 /// </summary>
 public class LeaderboardTests
 {
